@@ -19,7 +19,8 @@ namespace dummyReader
             InitializeComponent();
         }
 
-        private const string URL = "https://polling.selvetra.com/api/votes/{0}";
+        // POLLS_VOTES_URL, when set, gives another votes API of the same form ({0} is the publicID).
+        private static string URL => Environment.GetEnvironmentVariable("POLLS_VOTES_URL") ?? "https://polling.selvetra.com/api/votes/{0}";
         private const string GET_POLLS = "SELECT P.ID, P.publicID, C.ID, C.votes FROM poll P JOIN poll_choice C ON P.ID =  C.pollID WHERE P.published=1 AND P.lastPublished IS NOT NULL AND (P.start IS NULL OR Now() >= P.start) AND (P.end IS NULL OR Now() <= P.end)";
         /// <summary>
         /// One live poll. interval is the number of runs between fetches, and intervalIndex counts
@@ -515,9 +516,9 @@ namespace dummyReader
 
                             using (var reader = new StreamReader(client.OpenRead(threadIt))) {
                                 var result = reader.ReadToEnd();
-                                // An empty body returns from ReadFeed, so the remaining polls and
-                                // the database step are skipped for this run.
-                                if (result.Length == 0) return;
+                                // An empty body skips only this poll: the remaining polls and the
+                                // database step still run.
+                                if (result.Length == 0) continue;
 
                                 //
                                 // Step 0:  Workout out which poll numbers are dirty
