@@ -53,7 +53,7 @@ namespace PollsReader.Tests
 
                 // All listed polls are fetched before any count is written.
                 w.WaitFor(() => Db.Votes(choice) == 4);
-                Assert.Empty(new[] { "unpublished", "never", "later", "ended" }.Where(p => votes.Requests("/votes/" + p).Any()));
+                foreach (var poll in new[] { "unpublished", "never", "later", "ended" }) Assert.Empty(votes.Requests("/votes/" + poll));
             }
         }
 
