@@ -20,7 +20,7 @@ namespace BLSoft
     {
         private static readonly object locker = new object();
 
-        public static string FileName => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt");
+        private static string FileName => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt");
 
         /// <summary>An entry without a type is logged as a failure, as its callers report one.</summary>
         public static void Log(string message)
