@@ -49,14 +49,12 @@ namespace PollsReader.Tests
         public void WaitFor(Func<bool> done, int seconds = 15)
         {
             var end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end) Pump(20);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
             Assert.True(done(), "timed out");
-        }
-
-        public static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            do { Application.DoEvents(); Thread.Sleep(5); } while (DateTime.Now < end);
         }
 
         /// <summary>
