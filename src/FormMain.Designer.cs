@@ -125,7 +125,7 @@ namespace dummyReader
             // 
             this.numericUpDownMySQLPort.Location = new System.Drawing.Point(380, 21);
             this.numericUpDownMySQLPort.Maximum = new decimal(new int[] {
-            65353,
+            65535,
             0,
             0,
             0});

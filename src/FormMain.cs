@@ -364,7 +364,9 @@ namespace dummyReader
                 pictureBoxDBStatus.Image = imageListStatus.Images[1];
             }
 
-            timerAgentStatus.Enabled = timerDatafeed.Enabled = dbOK;
+            timerAgentStatus.Enabled = dbOK;
+            // A feed run still busy restarts the timer itself when it completes.
+            timerDatafeed.Enabled = dbOK && !bgWorkerDatafeed.IsBusy;
         }
 
         #endregion

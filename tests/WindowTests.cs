@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 
 using dummyReader;
@@ -55,6 +57,31 @@ namespace PollsReader.Tests
                 Assert.Equal(Window.Red, w.Light);
                 Assert.False(w.Running);
                 Assert.Equal("127.0.0.2", w.Form.GetInstance().MySQLServer);
+            }
+        }
+
+        [Fact]
+        public void Test_Connection_during_a_busy_feed_run_leaves_the_restart_to_that_run()
+        {
+            var votes = new TcpListener(IPAddress.Loopback, 0);   // takes the fetch and never answers
+            votes.Start();
+            Environment.SetEnvironmentVariable("POLLS_VOTES_URL", "http://" + votes.LocalEndpoint + "/{0}");
+            using (var w = new Window())
+            {
+                try
+                {
+                    Db.Poll("slow", true, DateTime.Now.AddDays(-1), null, null, 1);
+                    w.WaitFor(() => votes.Pending());
+                    w.Answer(() => w.Click("radButtonTestDBConnect"), DialogResult.OK);
+                    var ticks = DateTime.Now.AddSeconds(1.5);
+                    w.WaitFor(() => DateTime.Now > ticks);
+                }
+                finally
+                {
+                    votes.Stop();
+                    Environment.SetEnvironmentVariable("POLLS_VOTES_URL", null);
+                }
+                w.WaitFor(() => w.Running);
             }
         }
 
