@@ -514,9 +514,9 @@ namespace dummyReader
 
                     try {
                         using (var client = new WebClient()) {
-                            var threadIt = new Uri(string.Format(URL, item.guid));
+                            var uri = new Uri(string.Format(URL, item.guid));
 
-                            using (var reader = new StreamReader(client.OpenRead(threadIt))) {
+                            using (var reader = new StreamReader(client.OpenRead(uri))) {
                                 var result = reader.ReadToEnd();
                                 // An empty body skips only this poll: the remaining polls and the
                                 // database step still run.
@@ -526,9 +526,8 @@ namespace dummyReader
                                 // Step 0:  Workout out which poll numbers are dirty
                                 //
                                 foreach (var choice in JObject.Parse(result)["choicesList"]) {
-                                    JObject choiceJson = (JObject)choice;
-                                    int id = (int)choiceJson["id"];
-                                    int votes = (int)choiceJson["votes"];
+                                    int id = (int)choice["id"];
+                                    int votes = (int)choice["votes"];
                                     // Choice IDs the database does not know are ignored. Equal
                                     // counts set no flag.
                                     if (item.choices.ContainsKey(id)) {
