@@ -259,8 +259,7 @@ namespace dummyReader
             return true;
         }
 
-        public
-            bool DBDisconnect()
+        public bool DBDisconnect()
         {
             try
             {
@@ -308,8 +307,7 @@ namespace dummyReader
             return true;
         }
 
-        public
-            bool DBDisconnectGUI()
+        public bool DBDisconnectGUI()
         {
             try
             {
