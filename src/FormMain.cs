@@ -48,7 +48,7 @@ namespace dummyReader
 
         private bool ignoreEvents;
 
-        private ReaderUtils.AgentStatus agentStatus;
+        private AgentStatus agentStatus;
 
         /// <summary>
         /// DateTime.MinValue means the poll list has never been loaded.
@@ -226,7 +226,7 @@ namespace dummyReader
         private void DBInit()
         {
             // Create database connection
-            MySql.Data.MySqlClient.MySqlConnectionStringBuilder connStr = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder();
+            MySqlConnectionStringBuilder connStr = new MySqlConnectionStringBuilder();
             connStr.Server = MySQLServer;
             connStr.UserID = MySQLUserid;
             connStr.Password = MySQLPassword;
@@ -237,7 +237,7 @@ namespace dummyReader
             // utf8mb4 covers the full Unicode range, including four-byte characters.
             connStr.CharacterSet = "utf8mb4";
 
-            dbConn = new MySql.Data.MySqlClient.MySqlConnection(connStr.ToString());
+            dbConn = new MySqlConnection(connStr.ToString());
             dbCommand.CommandType = CommandType.Text;
             dbCommand.Connection = dbConn;
         }
@@ -275,7 +275,7 @@ namespace dummyReader
         private void DBInitGUI()
         {
             // Create database connection
-            MySql.Data.MySqlClient.MySqlConnectionStringBuilder connStr = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder();
+            MySqlConnectionStringBuilder connStr = new MySqlConnectionStringBuilder();
             connStr.Server = MySQLServer;
             connStr.UserID = MySQLUserid;
             connStr.Password = MySQLPassword;
@@ -285,7 +285,7 @@ namespace dummyReader
             connStr.DefaultCommandTimeout = 30;
             connStr.CharacterSet = "utf8mb4";
 
-            dbConnGUI = new MySql.Data.MySqlClient.MySqlConnection(connStr.ToString());
+            dbConnGUI = new MySqlConnection(connStr.ToString());
             dbCommandGUI.CommandType = CommandType.Text;
             dbCommandGUI.Connection = dbConnGUI;
         }
@@ -336,7 +336,7 @@ namespace dummyReader
             {
                 // agentStatus is only created here. That is why the close handler sends its
                 // heartbeat only when dbOK is true.
-                agentStatus = new ReaderUtils.AgentStatus(this.MySQLServer, MySQLPort, DatabaseName, MySQLUserid, MySQLPassword);
+                agentStatus = new AgentStatus(this.MySQLServer, MySQLPort, DatabaseName, MySQLUserid, MySQLPassword);
                 agentStatus.ModuleName = "Poll";
 
                 pictureBoxDBStatus.Image = imageListStatus.Images[0];
@@ -721,14 +721,14 @@ namespace dummyReader
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // When the whole application is exiting, the window closes without asking.
-            if (dummyReader.Globals.exit)
+            if (Globals.exit)
             {
                 return;
             }
 
             // Closing this window on its own is treated as deleting the instance, so the user must
             // confirm.
-            if (System.Windows.Forms.MessageBox.Show("Are you sure you want to delete this instance?", "Delete Instance", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
+            if (MessageBox.Show("Are you sure you want to delete this instance?", "Delete Instance", MessageBoxButtons.YesNo) == DialogResult.No)
             {
                 e.Cancel = true;
             }
